@@ -178,12 +178,11 @@ public class gameplayControl : MonoBehaviour {
 		/* level stat records data */
 		penalty = (30*(cargoTotal-cargoAmount));
 		
-		// A stored time of 0 means no record yet. The first record is saved without the penalty,
-		// while later ones are compared and saved with it.
+		// A stored time of 0 means no record yet. Records are saved and compared with the penalty.
 		if (PlayerPrefs.GetFloat("timeLVL"+levelNum) == 0)
 		{
 			//newrecord
-			PlayerPrefs.SetFloat("timeLVL"+levelNum, gameTime);
+			PlayerPrefs.SetFloat("timeLVL"+levelNum, gameTime + penalty);
 			newRecord = true;
 		}
 		else
@@ -199,8 +198,8 @@ public class gameplayControl : MonoBehaviour {
 		
 		// With both counters at 0 the level is treated as unplayed, so the first drop count is
 		// stored as is. After that only a lower count replaces it.
-		if ((PlayerPrefs.GetInt("cgDroppedLVL"+levelNum) == 0) && 
-			(PlayerPrefs.GetInt("cgDeliveredLVL"+levelNum) == 0))
+		if ((PlayerPrefs.GetFloat("cgDroppedLVL"+levelNum) == 0) && 
+			(PlayerPrefs.GetFloat("cgDeliveredLVL"+levelNum) == 0))
 			PlayerPrefs.SetFloat("cgDroppedLVL"+levelNum, cargoTotal-cargoAmount);
 		else
 		{
@@ -209,7 +208,7 @@ public class gameplayControl : MonoBehaviour {
 		}
 		
 		// The best delivered count only ever goes up.
-		if (PlayerPrefs.GetInt("cgDeliveredLVL"+levelNum) == 0)
+		if (PlayerPrefs.GetFloat("cgDeliveredLVL"+levelNum) == 0)
 			PlayerPrefs.SetFloat("cgDeliveredLVL"+levelNum, cargoAmount);
 		else
 		{

@@ -5,9 +5,9 @@ public class BootTests : Host {
 	[Fact]
 	public void GameloadDrawsLoadingThenLoadsTheMainMenuATenthOfASecondLater () {
 		Screen.width = 1020;
-		gameload boot = new GameObject("boot").AddComponent<gameload>();
-		boot.menuSkin = new GUISkin();
-		Engine.Frame(0.05f);
+		Scenes.First();
+		gameload boot = GameObject.Find("gameload").GetComponent<gameload>();
+		Printed(() => Engine.Frame(0.05f));
 		Assert.Equal(30, boot.menuSkin.label.fontSize);
 		Assert.Equal(ScreenOrientation.Landscape, Screen.orientation);
 		Assert.Equal(new[] { "LOADING..." }, GUI.texts);
@@ -15,14 +15,14 @@ public class BootTests : Host {
 		Assert.Equal("", Application.loadedLevelName);
 		Engine.Frame(0.05f);
 		Assert.Equal("mainMenu", Application.loadedLevelName);
-		Assert.Null(GameObject.Find("boot"));
+		Assert.Null(GameObject.Find("gameload"));
 	}
 
 	[Fact]
 	public void LoadingScreensRestartTimeAndLoadTheLevelOrTheTournamentLevel () {
 		DATA.levelToLoad = "7";
 		PropellerL.pLVL = 3;
-		new GameObject("load").AddComponent<levelload>().menuSkin = new GUISkin();
+		Scenes.Loading();
 		Time.timeScale = 0;
 		Engine.Frame(0.05f);
 		Assert.Equal(1, Time.timeScale);

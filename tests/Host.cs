@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -14,6 +15,54 @@ public abstract class Host {
 		Screen.width = 800;
 		Screen.height = 480;
 		MogaInput.connected = false;
+	}
+
+	/// <summary>
+	/// Builds level 1 (20 cargo, at least 10) as the example does, with the default settings.
+	/// </summary>
+	protected static gameplayControl Level (int levelType = 0, bool isProp = false) {
+		DATA.optMusic = 1;
+		DATA.optSteerMode = 3;
+		DATA.optSteerSensitivity = 2;
+		DATA.optSteerPos = 1;
+		return Scenes.Level(1, levelType, isProp);
+	}
+
+	/// <summary>
+	/// The level after its first frame, with GO clicked.
+	/// </summary>
+	protected static gameplayControl Go (bool isProp = false) {
+		gameplayControl control = Level(0, isProp);
+		Engine.Frame(0.02f);
+		GUI.Click("GO");
+		Engine.Frame(0.02f);
+		return control;
+	}
+
+	protected static void Press (KeyCode key) {
+		Input.SetKey(key, true);
+		Engine.Frame(0.02f);
+		Input.SetKey(key, false);
+	}
+
+	protected static void Click (string button) {
+		GUI.Click(button);
+		Engine.Frame(0.02f);
+	}
+
+	/// <summary>
+	/// What the stand-ins print while the action runs.
+	/// </summary>
+	protected static string Printed (Action action) {
+		TextWriter console = Console.Out;
+		StringWriter printed = new StringWriter();
+		Console.SetOut(printed);
+		try {
+			action();
+		} finally {
+			Console.SetOut(console);
+		}
+		return printed.ToString();
 	}
 
 	/// <summary>

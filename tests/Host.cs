@@ -7,7 +7,7 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each test starts on an empty engine with no pad.
+/// Each test starts on an empty engine with no pad and the default settings.
 /// </summary>
 public abstract class Host {
 	protected Host () {
@@ -15,17 +15,21 @@ public abstract class Host {
 		Screen.width = 800;
 		Screen.height = 480;
 		MogaInput.connected = false;
-	}
-
-	/// <summary>
-	/// Builds level 1 (20 cargo, at least 10) as the example does, with the default settings.
-	/// </summary>
-	protected static gameplayControl Level (int levelType = 0, bool isProp = false) {
 		DATA.optMusic = 1;
 		DATA.optSteerMode = 3;
 		DATA.optSteerSensitivity = 2;
 		DATA.optSteerPos = 1;
+	}
+
+	/// <summary>
+	/// Builds level 1 (20 cargo, at least 10) as the example does.
+	/// </summary>
+	protected static gameplayControl Level (int levelType = 0, bool isProp = false) {
 		return Scenes.Level(1, levelType, isProp);
+	}
+
+	protected static CarControl Truck {
+		get { return GameObject.Find("truck").GetComponent<CarControl>(); }
 	}
 
 	/// <summary>
@@ -37,6 +41,14 @@ public abstract class Host {
 		GUI.Click("GO");
 		Engine.Frame(0.02f);
 		return control;
+	}
+
+	/// <summary>
+	/// Takes the level's objects out of the scene, as loading another level does.
+	/// </summary>
+	protected static void Unload () {
+		Application.LoadLevel("");
+		Engine.Frame(0.02f);
 	}
 
 	protected static void Press (KeyCode key) {

@@ -25,8 +25,7 @@ public class TournamentTests : Host {
 			Scenes.Trigger("crate" + i, "OnTriggerExit");
 		Assert.Empty(Printed(() => Run(1.98f)));
 		Assert.Contains("[score, 0]", Printed(() => Run(0.04f)));
-		Application.LoadLevel("prop1");
-		Engine.Frame(0.02f);
+		Unload();
 		PropellerL.matchResult["score"] = 5;
 		Level(0, true);
 		Engine.Frame(0.02f);

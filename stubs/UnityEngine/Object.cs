@@ -183,7 +183,12 @@ public class MonoBehaviour : Behaviour {
 		MethodInfo m = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 		if (m == null)
 			return;
-		IEnumerator routine = m.Invoke(this, m.GetParameters().Length == 0 ? null : args) as IEnumerator;
+		IEnumerator routine = null;
+		try {
+			routine = m.Invoke(this, m.GetParameters().Length == 0 ? null : args) as IEnumerator;
+		} catch (TargetInvocationException e) {
+			Coroutine.Log(e.InnerException);
+		}
 		if (routine != null)
 			StartCoroutine(routine);
 	}
@@ -205,7 +210,19 @@ public sealed class Coroutine {
 
 	internal bool Step () {
 		frame = Time.frameCount;
-		return routine.MoveNext();
+		try {
+			return routine.MoveNext();
+		} catch (Exception e) {
+			Log(e);
+			return false;
+		}
+	}
+
+	/// <summary>
+	/// As in the engine, a script's exception is logged and the frame goes on; a coroutine stops.
+	/// </summary>
+	internal static void Log (Exception e) {
+		Console.Error.WriteLine(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
 	}
 
 	/// <summary>

@@ -69,6 +69,22 @@ public static class Scenes {
 		lights.taillightOFF = new Material { name = "taillightOFF" };
 		lights.taillightON = new Material { name = "taillightON" };
 		
+		truck.AddComponent<Rigidbody>();
+		GameObject dust = new GameObject("dust");
+		dust.transform.parent = truck.transform;
+		dust.AddComponent<ParticleSystem>();
+		dust.AddComponent<dustGenerator>();
+		new GameObject("WheelRL mesh").AddComponent<Wheel_animate>().CCollider = wheel;
+		GameObject trailer = new GameObject("trailer");
+		trailer.transform.localScale = new Vector3(2, 2, 2);
+		trailer.AddComponent<Rigidbody>();
+		trailerWheels trailerWheels = trailer.AddComponent<trailerWheels>();
+		trailerWheels.wcL = new GameObject("trailerWheelL").AddComponent<WheelCollider>();
+		trailerWheels.wcR = new GameObject("trailerWheelR").AddComponent<WheelCollider>();
+		trailerWheels.CenterOfMass = new GameObject("trailerCenterOfMass").transform;
+		trailerWheels.CenterOfMass.parent = trailer.transform;
+		trailerWheels.CenterOfMass.localPosition = new Vector3(0, -0.5f, 1);
+		
 		for (int i = 0; i < 4; i++)
 			new GameObject("crate" + i).AddComponent<cargoObj>().cargoValue = 5;
 		new GameObject("start").AddComponent<start>();
@@ -83,6 +99,24 @@ public static class Scenes {
 		camera.AddComponent<Camera>();
 		camera.AddComponent<SmoothFollow>().target = truck.transform;
 		touch.MainCamera = camera.GetComponent<Camera>();
+		
+		// Scenery: water at y = 1 with a reflection camera at y = 5 looking along z (60 degrees
+		// high, clipping 0.3 to 1000), a turning sign and a shadow following the truck.
+		GameObject water = new GameObject("water");
+		water.transform.position = new Vector3(0, 1, 0);
+		Camera reflection = new GameObject("reflection camera").AddComponent<Camera>();
+		reflection.projectionMatrix = new Matrix4x4();
+		reflection.projectionMatrix[0] = 1.732f * Screen.height / Screen.width;
+		reflection.projectionMatrix[5] = 1.732f;
+		reflection.projectionMatrix[10] = -1.0006f;
+		reflection.projectionMatrix[11] = -1;
+		reflection.projectionMatrix[14] = -0.6f;
+		reflection.worldToCameraMatrix = Matrix4x4.identity;
+		reflection.worldToCameraMatrix[10] = -1;
+		reflection.worldToCameraMatrix[13] = -5;
+		reflection.gameObject.AddComponent<ObliqueNear>().plane = water.transform;
+		new GameObject("sign").AddComponent<simpleRotate>();
+		new GameObject("shadow").AddComponent<FollowTransform>().targetTransform = truck.transform;
 		return control;
 	}
 

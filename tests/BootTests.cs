@@ -16,6 +16,7 @@ public class BootTests : Host {
 		Engine.Frame(0.05f);
 		Assert.Equal("mainMenu", Application.loadedLevelName);
 		Assert.Null(GameObject.Find("gameload"));
+		Assert.NotNull(GameObject.Find("DATA"));
 	}
 
 	[Fact]

@@ -40,15 +40,20 @@ public class SettingsTests : Host {
 		IWebProxy proxy = HttpClient.DefaultProxy;
 		HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)server.LocalEndpoint).Port);
 		string url = null;
+		// Every request is answered: one still pending from an earlier test may come here too.
 		Thread serve = new Thread(() => {
-			using (TcpClient client = server.AcceptTcpClient()) {
-				StreamReader request = new StreamReader(client.GetStream());
-				string line = request.ReadLine();
-				while (request.ReadLine() != "") {
-				}
-				byte[] response = System.Text.Encoding.ASCII.GetBytes(reply);
-				client.GetStream().Write(response, 0, response.Length);
-				url = line;
+			try {
+				while (true)
+					using (TcpClient client = server.AcceptTcpClient()) {
+						StreamReader request = new StreamReader(client.GetStream());
+						string line = request.ReadLine();
+						while (!string.IsNullOrEmpty(request.ReadLine())) {
+						}
+						byte[] response = System.Text.Encoding.ASCII.GetBytes(reply);
+						client.GetStream().Write(response, 0, response.Length);
+						url = line;
+					}
+			} catch (Exception) {
 			}
 		});
 		serve.Start();

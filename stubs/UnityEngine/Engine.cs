@@ -57,6 +57,13 @@ public static class Engine {
 		Application.loadedLevelName = "";
 	}
 
+	/// <summary>
+	/// As in the engine, a script's exception is printed and the frame goes on; a coroutine stops.
+	/// </summary>
+	internal static void Log (System.Exception e) {
+		System.Console.Error.WriteLine(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
+	}
+
 	static List<MonoBehaviour> Scripts () {
 		return scene.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList();
 	}

@@ -187,7 +187,7 @@ public class MonoBehaviour : Behaviour {
 		try {
 			routine = m.Invoke(this, m.GetParameters().Length == 0 ? null : args) as IEnumerator;
 		} catch (TargetInvocationException e) {
-			Coroutine.Log(e.InnerException);
+			Engine.Log(e.InnerException);
 		}
 		if (routine != null)
 			StartCoroutine(routine);
@@ -213,16 +213,9 @@ public sealed class Coroutine {
 		try {
 			return routine.MoveNext();
 		} catch (Exception e) {
-			Log(e);
+			Engine.Log(e);
 			return false;
 		}
-	}
-
-	/// <summary>
-	/// As in the engine, a script's exception is logged and the frame goes on; a coroutine stops.
-	/// </summary>
-	internal static void Log (Exception e) {
-		Console.Error.WriteLine(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
 	}
 
 	/// <summary>

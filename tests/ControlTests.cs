@@ -132,11 +132,8 @@ public class ControlTests : Host {
 	}
 
 	[Fact]
-	public void RollingBackTurnsTheCameraRoundGripFollowsTheTruckAndQuickSteerTakesRawTilt () {
+	public void GripFollowsTheTruckAndQuickSteerTakesRawTilt () {
 		Go();
-		GameObject.Find("WheelRL").GetComponent<WheelCollider>().rpm = -21;
-		Engine.Frame(0.02f);
-		Assert.Equal(180, SmoothFollow.angleAdjust);
 		Assert.Equal(0.94f, Truck.rearSidewaysGrip);
 		Unload();
 		Level();

@@ -77,6 +77,10 @@ public abstract class Host {
 		return printed.ToString();
 	}
 
+	protected static void AssertNear (Vector3 expected, Vector3 actual) {
+		Assert.True((expected - actual).magnitude < 1e-3f, "expected " + expected.x + "," + expected.y + "," + expected.z + " got " + actual.x + "," + actual.y + "," + actual.z);
+	}
+
 	/// <summary>
 	/// Runs frames of 0.02 s for that long.
 	/// </summary>

@@ -32,19 +32,19 @@ public class VisualTests : Host {
 		wheel.rpm = 60;
 		wheel.steerAngle = 10;
 		Engine.Frame(0.25f);
-		CameraTests.AssertNear(Quaternion.Euler(90, 10, 0) * Vector3.forward, mesh.forward);
-		CameraTests.AssertNear(new Vector3(1, 0.5f, 0), mesh.position);
+		AssertNear(Quaternion.Euler(90, 10, 0) * Vector3.forward, mesh.forward);
+		AssertNear(new Vector3(1, 0.5f, 0), mesh.position);
 		wheel.transform.position = new Vector3(1, 2, 0);
 		Engine.Frame(0.25f);
-		CameraTests.AssertNear(new Vector3(1, 1.9f, 0), mesh.position);
-		CameraTests.AssertNear(Quaternion.Euler(180, 10, 0) * Vector3.forward, mesh.forward);
+		AssertNear(new Vector3(1, 1.9f, 0), mesh.position);
+		AssertNear(Quaternion.Euler(180, 10, 0) * Vector3.forward, mesh.forward);
 	}
 
 	[Fact]
 	public void TrailerBrakesAndCentreOfMassTaillightsFollowTheBrakeAndDustFollowsTheSpeed () {
 		Go();
 		Assert.Equal(new[] { 30f, 30f }, new[] { Find<WheelCollider>("trailerWheelL").brakeTorque, Find<WheelCollider>("trailerWheelR").brakeTorque });
-		CameraTests.AssertNear(new Vector3(0, -1, 2), Find<Rigidbody>("trailer").centerOfMass);
+		AssertNear(new Vector3(0, -1, 2), Find<Rigidbody>("trailer").centerOfMass);
 		truck_lights lights = Find<truck_lights>("truck");
 		Assert.Same(lights.taillightOFF, lights.taillights.GetComponent<Renderer>().material);
 		Assert.False(lights.tailightHaloL.activeSelf || lights.tailightHaloR.activeSelf);
@@ -69,11 +69,11 @@ public class VisualTests : Host {
 		Engine.Frame(0.5f);
 		Vector4 onWater = Find<Camera>("reflection camera").projectionMatrix * new Vector4(0, -4, -10, 1);
 		Assert.Equal(-1, onWater.z / onWater.w, 3);
-		CameraTests.AssertNear(truck.position, shadow.position);
-		CameraTests.AssertNear(Vector3.forward, shadow.forward);
-		CameraTests.AssertNear(Quaternion.Euler(0, 0, 90) * (Quaternion.Euler(0, 10, 0) * Vector3.forward), sign.forward);
+		AssertNear(truck.position, shadow.position);
+		AssertNear(Vector3.forward, shadow.forward);
+		AssertNear(Quaternion.Euler(0, 0, 90) * (Quaternion.Euler(0, 10, 0) * Vector3.forward), sign.forward);
 		Find<FollowTransform>("shadow").faceForward = true;
 		Engine.Frame(0.02f);
-		CameraTests.AssertNear(truck.forward, shadow.forward);
+		AssertNear(truck.forward, shadow.forward);
 	}
 }

@@ -18,7 +18,8 @@ public class GUIup : MonoBehaviour {
 			} else {
 		Rect inset = guiTexture.pixelInset;
 		inset.x = -Screen.width/2 + 10;
-		inset.y = -Screen.height/2 + Screen.width/8 + 20;
+		// 110 is GUIdown's 10 px margin plus a 100 px button height.
+		inset.y = -Screen.height/2 + 110;
 		guiTexture.pixelInset = inset;
 		}
 		} else {

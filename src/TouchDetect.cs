@@ -45,6 +45,7 @@ public class TouchDetect : MonoBehaviour {
 	
 	private bool mogaLive;
 	bool mogaLiveInit;
+	GameObject truckAudio; // found while active; the tag search skips it once paused
 	
 	/*********************/
 	
@@ -55,6 +56,7 @@ public class TouchDetect : MonoBehaviour {
 		// Added here in Awake so the GetComponent call in Start already finds it.
 		gameObject.AddComponent("MogaInput");
 		gameObject.GetComponent("MogaInput").active = true;
+		truckAudio = GameObject.FindGameObjectWithTag("truckAudio");
 	}
 	/***************** START ******* INITIALIZING ALL VARIABLES *****************/
 	void Start () {
@@ -140,7 +142,7 @@ public class TouchDetect : MonoBehaviour {
 				gameplayControl.pauseMsg = 1;
 				gameplayControl.PAUSE = true;
 				Time.timeScale = 0;
-				GameObject.FindGameObjectWithTag("truckAudio").SetActive(false);
+				truckAudio.SetActive(false);
 			}
 		}
 		else if(!mogaConnected && mogaLive && mogaLiveInit)
@@ -149,7 +151,7 @@ public class TouchDetect : MonoBehaviour {
 			gameplayControl.pauseMsg = 2;
 			gameplayControl.PAUSE = true;
 			Time.timeScale = 0;
-			GameObject.FindGameObjectWithTag("truckAudio").SetActive(false);
+			truckAudio.SetActive(false);
 		}
 	}
 	/******************** FIXEDUPDATE ********************/

@@ -678,7 +678,8 @@ public class gameplayControl : MonoBehaviour {
 			
 			if (FAIL == true)
 			{
-				if (MogaInput.GetKeyDown(KeyCode.JoystickButton0))
+				// Same as the Retry button: no retry in tournament play.
+				if (MogaInput.GetKeyDown(KeyCode.JoystickButton0) && isProp == false)
 				{
 					DATA.levelToLoad = (levelNum).ToString();
 					Application.LoadLevel(DATA.levelToLoad);

@@ -41,6 +41,7 @@ public class ControlTests : Host {
 		Screen.height = 320;
 		Go();
 		Assert.Equal(new Rect(-230, -150, 100, 100), Inset("GUIdown"));
+		Assert.Equal(new Rect(-230, -50, 100, 100), Inset("GUIup"));
 		Assert.Equal(new Rect(20, -150, 100, 100), Inset("GUIleft"));
 	}
 

@@ -19,12 +19,17 @@ public class TournamentTests : Host {
 	}
 
 	[Fact]
-	public void FailingTwoSecondsLaterOrQuittingHandsInZero () {
+	public void FailingTwoSecondsLaterOrQuittingHandsInZeroAndThePadGivesNoRetry () {
+		MogaInput.connected = true;
 		Go(true);
 		for (int i = 0; i < 3; i++)
 			Scenes.Trigger("crate" + i, "OnTriggerExit");
 		Assert.Empty(Printed(() => Run(1.98f)));
 		Assert.Contains("[score, 0]", Printed(() => Run(0.04f)));
+		MogaInput.SetButton(MogaKeyCode.A, true);
+		Engine.Frame(0.02f);
+		MogaInput.SetButton(MogaKeyCode.A, false);
+		Assert.Equal("", Application.loadedLevelName);
 		Unload();
 		PropellerL.matchResult["score"] = 5;
 		Level(0, true);

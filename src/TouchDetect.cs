@@ -116,7 +116,7 @@ public class TouchDetect : MonoBehaviour {
 	}
 	/***************** UPDATE ***********************/
 	void Update () {
-		if(MogaInput.GetControllerState() == 1)
+		if(MogaInput.GetControllerState() == MogaControllerState.Connected)
 			mogaConnected = true;
 		else
 			mogaConnected = false;

@@ -168,7 +168,7 @@ public class TouchDetect : MonoBehaviour {
 			{
 				FW = true;
 			}
-			else if(!(MogaInput.GetAxis("LookVertical") <= -0.2f))
+			else if(MogaInput.GetAxis("LookVertical") > -0.2f)
 			{
 				FW = false;
 			}
@@ -179,30 +179,30 @@ public class TouchDetect : MonoBehaviour {
 			{
 				BW = true;
 			}
-			else if(!(MogaInput.GetAxis("LookVertical") >= 0.2f))
+			else if(MogaInput.GetAxis("LookVertical") < 0.2f)
 			{
 				BW = false;
 			}
 			
 			
 			
-			if(!(MogaInput.GetAxis("Horizontal") > -0.2f))
+			if(MogaInput.GetAxis("Horizontal") <= -0.2f)
 			{
 				TL = true;
 			}
 			
-			if(!(MogaInput.GetAxis("Horizontal") <= -0.2f))
+			if(MogaInput.GetAxis("Horizontal") > -0.2f)
 			{
 				TL = false;
 			}
 			
 			
 			
-			if(!(MogaInput.GetAxis("Horizontal") < 0.2f))
+			if(MogaInput.GetAxis("Horizontal") >= 0.2f)
 			{
 				TR = true;
 			}
-			if(!(MogaInput.GetAxis("Horizontal") >= 0.2f))
+			if(MogaInput.GetAxis("Horizontal") < 0.2f)
 			{
 				TR = false;
 			}
@@ -237,8 +237,8 @@ public class TouchDetect : MonoBehaviour {
 				// when optSteerPos is not 1. myTouch keeps the last one found.
 				if(DATA.optSteerPos == 1)
 				{
-					if (!(touch.position.x <= Screen.width/2))
-						if (!(touch.position.y >= Screen.height/2))
+					if (touch.position.x > Screen.width/2)
+						if (touch.position.y < Screen.height/2)
 					{
 						myTouch = touch;
 						fingerCount++;
@@ -246,8 +246,8 @@ public class TouchDetect : MonoBehaviour {
 				}
 				else
 				{
-					if (!(touch.position.x >= Screen.width/2))
-						if (!(touch.position.y >= Screen.height/2))
+					if (touch.position.x < Screen.width/2)
+						if (touch.position.y < Screen.height/2)
 					{
 						myTouch = touch;
 						fingerCount++;
@@ -257,7 +257,7 @@ public class TouchDetect : MonoBehaviour {
 		}
 		
 		// Rolling backward faster than 20 rpm turns the follow camera around.
-		if(!(carWheel.rpm >= -20))
+		if(carWheel.rpm < -20)
 			SmoothFollow.angleAdjust = 180f;
 		else
 			SmoothFollow.angleAdjust = 0;
@@ -274,12 +274,12 @@ public class TouchDetect : MonoBehaviour {
 			// Pressing against the current gear brakes until the wheel turns slower than 10 rpm
 			// that way, then switches gear and drives. At exactly ±10 rpm no branch matches and
 			// the car coasts for that step.
-			if(FW && !BW && carScript.gearInput == -1 && !(carWheel.rpm >= -10))
+			if(FW && !BW && carScript.gearInput == -1 && carWheel.rpm < -10)
 			{
 				carScript.motorInput = 0;
 				carScript.brakeInput = 1;
 			}
-			else if(FW && !BW && carScript.gearInput == -1 && !(carWheel.rpm <= -10))
+			else if(FW && !BW && carScript.gearInput == -1 && carWheel.rpm > -10)
 			{
 				carScript.gearInput = 1;
 				carScript.motorInput = 1;
@@ -290,12 +290,12 @@ public class TouchDetect : MonoBehaviour {
 				carScript.motorInput = 1;
 				carScript.brakeInput = 0;
 			}
-			else if(!FW && BW && carScript.gearInput == 1 && !(carWheel.rpm <= 10))
+			else if(!FW && BW && carScript.gearInput == 1 && carWheel.rpm > 10)
 			{
 				carScript.motorInput = 0;
 				carScript.brakeInput = 1;
 			}
-			else if(!FW && BW && carScript.gearInput == 1 && !(carWheel.rpm >= 10))
+			else if(!FW && BW && carScript.gearInput == 1 && carWheel.rpm < 10)
 			{
 				carScript.gearInput = -1;
 				carScript.motorInput = 1;
@@ -324,19 +324,19 @@ public class TouchDetect : MonoBehaviour {
 			}
 			else if(TL && !TR)
 			{
-				if(!(carScript.steerInput <= -1))
+				if(carScript.steerInput > -1)
 					carScript.steerInput = carScript.steerInput - steerSens2;
 			}
 			else if(!TL && TR)
 			{
-				if(!(carScript.steerInput >= 1))
+				if(carScript.steerInput < 1)
 					carScript.steerInput = carScript.steerInput + steerSens2;
 			}
-			else if(!(carScript.steerInput <= 0.1f))
+			else if(carScript.steerInput > 0.1f)
 			{
 				carScript.steerInput = carScript.steerInput - steerSens2;
 			}
-			else if(!(carScript.steerInput >= -0.1f))
+			else if(carScript.steerInput < -0.1f)
 			{
 				carScript.steerInput = carScript.steerInput + steerSens2;
 			}
@@ -350,7 +350,7 @@ public class TouchDetect : MonoBehaviour {
 			{
 				
 			}
-			else if(!(MogaInput.acceleration.x >= -0.1f && MogaInput.acceleration.x <= 0.1f)) //helps to keep zero zone around zero pos (makes car driving not so sensitive)
+			else if(MogaInput.acceleration.x < -0.1f || MogaInput.acceleration.x > 0.1f) //helps to keep zero zone around zero pos (makes car driving not so sensitive)
 				carScript.steerInput = Mathf.Clamp(MogaInput.acceleration.x * steerSens1, -1, 1);
 			else
 				carScript.steerInput = 0;
@@ -361,31 +361,31 @@ public class TouchDetect : MonoBehaviour {
 			// recentres by 1 degree per step and snaps to 0 inside ±1.4.
 			if(fingerCount == 1)
 			{
-				if (!(steerAngle >=30) && !(steerAngle <=-30))
+				if (steerAngle < 30 && steerAngle > -30)
 				{
 					// At setting 2, a 10-pixel drag turns the wheel 2 degrees. Dividing by 30 maps
 					// ±30 degrees to ±1.
 					steerAngle = steerAngle+(myTouch.deltaPosition.x/steerSens3);
 					testLab = steerAngle.ToString();												
 				}
-				else if(!(steerAngle <= 30))
+				else if(steerAngle > 30)
 				{											
 					// One drag can overshoot 30 before this clamp pulls it back on the next step.
 					steerAngle = 29.9f;
 				}
-				else if (!(steerAngle >= -30))
+				else if (steerAngle < -30)
 				{
 					steerAngle = -29.9f;
 				}
 			}
 			else
 			{
-				if (!(steerAngle <= 1.4f))
+				if (steerAngle > 1.4f)
 				{
 					steerAngle--;
 					testLab = steerAngle.ToString();
 				}
-				else if(!(steerAngle >= -1.4f))
+				else if(steerAngle < -1.4f)
 				{
 					steerAngle++;
 					testLab = steerAngle.ToString();

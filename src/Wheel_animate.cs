@@ -10,9 +10,9 @@ public class Wheel_animate : MonoBehaviour {
 		// rpm × 6 gives degrees per second, so 60 rpm spins 360 degrees each second. The wrap
 		// keeps the angle within ±360.
 		Rotate += CCollider.rpm * 6 * Time.deltaTime; //rotating calculating
-		if(!(Rotate <= 360))
+		if(Rotate > 360)
 			Rotate -= 360f;
-		else if(!(Rotate >= -360))
+		else if(Rotate < -360)
 			Rotate += 360f;
 		
 		transform.rotation = CCollider.transform.rotation * Quaternion.Euler(Rotate, CCollider.steerAngle, 0); //applying position and rotation to the object

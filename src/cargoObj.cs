@@ -25,7 +25,7 @@ public class cargoObj : MonoBehaviour {
 	void OnTriggerExit (Collider other) {
 		// An exit during a pause (time scale 0) removes nothing. Instead, the flag makes the next
 		// enter skip adding, so the count stays balanced.
-		if(other.tag == "playerCar" && !(Time.timeScale <= 0))
+		if(other.tag == "playerCar" && Time.timeScale > 0)
 		{
 			controlScript.removeCargo(cargoValue);
 		}

@@ -22,9 +22,8 @@ public class GUI_meter : MonoBehaviour {
 		if (controlScript.levelType == 0) {
 		    // The fill scales within the frame's width/5: width 1000 and cargo 30 of 60 give 100
 		    // px.
-		    float _temp1 = ((Screen.width / 5) * controlScript.cargoAmount)/controlScript.cargoTotal;
 		    Rect inset = guiTexture.pixelInset;
-		    inset.width = _temp1;
+		    inset.width = ((Screen.width / 5) * controlScript.cargoAmount)/controlScript.cargoTotal;
 		    guiTexture.pixelInset = inset;
 		    guiTexture.color = controlScript.meterColor;
 		}

@@ -38,7 +38,7 @@ public class ObliqueNear : MonoBehaviour {
 			// The normal points world-down. Negating it flips which side gets clipped.
 			Vector3 normalCameraSpace = clipPlane.MultiplyVector (-Vector3.up);
 			normalCameraSpace.Normalize();
-			Vector4 clipPlaneCameraSpace = (Vector4)normalCameraSpace;
+			Vector4 clipPlaneCameraSpace = normalCameraSpace;
 			// w makes the plane pass through plane.position, so that dot(n, p) + w = 0.
 			clipPlaneCameraSpace.w = -Vector3.Dot(normalCameraSpace, projectionPlaneCameraSpace);
 			

@@ -12,7 +12,7 @@ public class dustGenerator : MonoBehaviour {
 	void Update () {
 		// Emission runs only while the parent's Rigidbody moves faster than 5 units per second.
 		// The parent must have a Rigidbody.
-		if(transform.transform.parent.rigidbody.velocity.magnitude > 5f)
+		if(transform.parent.rigidbody.velocity.magnitude > 5f)
 			particleSystem.enableEmission = true;
 		else
 			particleSystem.enableEmission = false;

@@ -485,7 +485,7 @@ public class gameplayControl : MonoBehaviour {
 					
 					if (GUILayout.Button("Retry", GUILayout.Width(Screen.width/6), GUILayout.Height(Screen.height/15)))
 					{
-						DATA.levelToLoad = (levelNum).ToString();
+						DATA.levelToLoad = levelNum.ToString();
 						Application.LoadLevel(DATA.levelToLoad);
 					}
 					GUILayout.FlexibleSpace();
@@ -578,10 +578,7 @@ public class gameplayControl : MonoBehaviour {
 	/// </summary>
 	public IEnumerator muteSound()
 	{
-		GameObject carAudio = null;
-		
-		
-		carAudio = GameObject.Find("Audio");
+		GameObject carAudio = GameObject.Find("Audio");
 		carAudio.SetActive(false);
 		
 		yield return new WaitForSeconds(0.4f);
@@ -681,7 +678,7 @@ public class gameplayControl : MonoBehaviour {
 				// Same as the Retry button: no retry in tournament play.
 				if (MogaInput.GetKeyDown(KeyCode.JoystickButton0) && isProp == false)
 				{
-					DATA.levelToLoad = (levelNum).ToString();
+					DATA.levelToLoad = levelNum.ToString();
 					Application.LoadLevel(DATA.levelToLoad);
 				}
 

@@ -33,10 +33,10 @@ public class ObliqueNear : MonoBehaviour {
 			// Adjust clip plane to whatever plane we've been assigned.
 			Matrix4x4 projection = camera.projectionMatrix;
 			
-			Matrix4x4 clipPlane = camera.worldToCameraMatrix;
-			Vector3 projectionPlaneCameraSpace = clipPlane.MultiplyPoint (plane.position);
+			Matrix4x4 worldToCamera = camera.worldToCameraMatrix;
+			Vector3 projectionPlaneCameraSpace = worldToCamera.MultiplyPoint (plane.position);
 			// The normal points world-down. Negating it flips which side gets clipped.
-			Vector3 normalCameraSpace = clipPlane.MultiplyVector (-Vector3.up);
+			Vector3 normalCameraSpace = worldToCamera.MultiplyVector (-Vector3.up);
 			normalCameraSpace.Normalize();
 			Vector4 clipPlaneCameraSpace = normalCameraSpace;
 			// w makes the plane pass through plane.position, so that dot(n, p) + w = 0.

@@ -76,7 +76,7 @@ public class DATA : MonoBehaviour {
 			string data = www.text;
 			// Expects "name,number"; the second field must parse as an int or the coroutine stops
 			// with an exception.
-			string[] adData = data.Split(","[0]);
+			string[] adData = data.Split(',');
 			adVar = adData[0];
 			adPct = int.Parse(adData[1]);
 
